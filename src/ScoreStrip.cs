@@ -87,7 +87,14 @@ namespace Renderers
         /// </summary>
         public Image GetLEDImage()
         {
-            int ledType = 0;
+            return imgLEDs.Images[GetLEDType(crit, GetScoreValue(crit, score), score.PrerequisitesSatisfied)];
+        }
+
+        /// <summary>
+        /// The value that the criterion's score type grades.
+        /// </summary>
+        internal static double GetScoreValue(Criteria crit, Score score)
+        {
             double value;
 
             switch(crit.ScoreType)
@@ -103,8 +110,17 @@ namespace Renderers
                     value = score.Raw;
                     break;
             }
+            return value;
+        }
 
-            if(!score.PrerequisitesSatisfied)
+        /// <summary>
+        /// The LED index of a value under the criterion's grading.
+        /// </summary>
+        internal static int GetLEDType(Criteria crit, double value, bool prerequisitesSatisfied)
+        {
+            int ledType = 0;
+
+            if(!prerequisitesSatisfied)
             {
                 ledType = LED_GRAY;
             }
@@ -190,7 +206,7 @@ namespace Renderers
             {
                 ledType = (crit.Grading == GradingType.Lower ? LED_GREEN : LED_RED);
             }
-            return imgLEDs.Images[ledType];
+            return ledType;
 
         }
 
