@@ -458,8 +458,7 @@ namespace Renderers
 
             viewX += 30;
             AppendToLine(g, crit.Name, ref viewX,viewY);
-            // This always writes "tasks", even for a count of one, unlike the on-screen link.
-            AppendToLine(g, string.Format("({0} tasks)",score.Matched), ref viewX,viewY);
+            AppendToLine(g, string.Format("({0} task{1})",score.Matched, score.Matched==1 ? "":"s"), ref viewX,viewY);
 
             viewX = 400;
             ColorBarGauge.Draw(g, viewX, viewY, gradesize, 30, crit, score, true);

@@ -183,6 +183,14 @@ namespace Renderers
 
         private void buttonCopy_Click(object sender, RoutedEventArgs e)
         {
+            Copy();
+        }
+
+        /// <summary>
+        /// Copies the image of the selected scorecard to the clipboard.
+        /// </summary>
+        public void Copy()
+        {
             Bitmap renderedImage = ProduceFinalBitmap();
 
             if (renderedImage != null)
@@ -270,8 +278,7 @@ namespace Renderers
             SolidBrush whiteBrush = new SolidBrush(System.Drawing.Color.White);
             SolidBrush blackBrush = new SolidBrush(System.Drawing.Color.Black);
 
-            // Measured once: its height sets the line spacing and its width places the right-hand
-            // text.
+            // Measured once: its height sets the line spacing.
             SizeF dummySize = gr.MeasureString(DateTime.Now.ToString("g"), heavyFont);
 
             float height = dummySize.Height;
@@ -282,7 +289,7 @@ namespace Renderers
 
             gr.FillRectangle(whiteBrush, bounds);
             gr.DrawString("Project Analyzer Scorecard", heavyFont, blackBrush, 5, curY);
-            gr.DrawString(DateTime.Now.ToString("g"), heavyFont, blackBrush, bmp.Width - dummySize.Width - 5, curY, stringFormat);
+            gr.DrawString(DateTime.Now.ToString("g"), heavyFont, blackBrush, bmp.Width - 5, curY, stringFormat);
             // The second line starts one text height plus 2 px lower.
             curY += (height + 2);
 

@@ -179,12 +179,12 @@ namespace Renderers
 
         public void DoCopy()
         {
-           
+            scorecardOutput.Copy();
         }
 
         public void DoPrint()
         {
-            
+            scorecardOutput.Print();
         }
 
         public bool HasDefaultSettings

@@ -9,12 +9,11 @@ namespace Renderers.Tests
     public class DialogTests
     {
         /// <summary>
-        /// Runs open, which shows a modal form, and closes that form once it is up. Returns the
-        /// form's title and the text of its text box.
+        /// Runs open, which shows a modal form, and hands that form to act once it is up; act
+        /// closes it.
         /// </summary>
-        static Tuple<Type, string, string> ShowAndClose(Action open)
+        static void WhileShown(Action open, Action<Form> act)
         {
-            Tuple<Type, string, string> shown = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
@@ -22,36 +21,69 @@ namespace Renderers.Tests
                 if (form == null)
                     return;
                 timer.Stop();
-                shown = Tuple.Create(form.GetType(), form.Text, form.Controls.OfType<TextBox>().First().Text);
-                form.Close();
+                act(form);
             };
             timer.Start();
             open();
             timer.Dispose();
-            return shown;
         }
 
-        static Button StripButton(Score score)
+        /// <summary>
+        /// The type, title and text of the form that clicking the strip's button shows.
+        /// </summary>
+        static Tuple<Type, string, string> ClickStripButton(Score score)
         {
             Criteria crit = new Criteria { Name = "Late tasks", Description = "Tasks that finish late.", Grading = GradingType.Red };
-            ScoreStrip strip = ScoreStripTests.Strip(crit, score);
-            return ScoreStripTests.Find<Button>(strip);
+            Button button = ScoreStripTests.Find<Button>(ScoreStripTests.Strip(crit, score));
+            Tuple<Type, string, string> shown = null;
+            WhileShown(button.PerformClick, form =>
+            {
+                shown = Tuple.Create(form.GetType(), form.Text, form.Controls.OfType<TextBox>().First().Text);
+                form.Close();
+            });
+            return shown;
         }
 
         [Fact]
         public void InfoButtonShowsTheDescriptionTitledByTheName()
         {
-            Button info = StripButton(new Score { Matched = 1, Total = 2 });
-
-            Assert.Equal(Tuple.Create(typeof(HelpForm), "Late tasks", "Tasks that finish late."), ShowAndClose(info.PerformClick));
+            Assert.Equal(Tuple.Create(typeof(HelpForm), "Late tasks", "Tasks that finish late."),
+                ClickStripButton(new Score { Matched = 1, Total = 2 }));
         }
 
         [Fact]
         public void AlertButtonShowsTheAdditionalInformation()
         {
-            Button alert = StripButton(new Score { Matched = 1, Total = 2, AdditionalInformation = "Two tasks have no finish date." });
+            Assert.Equal(Tuple.Create(typeof(AdditionalInformation), "Additional Information", "Two tasks have no finish date."),
+                ClickStripButton(new Score { Matched = 1, Total = 2, AdditionalInformation = "Two tasks have no finish date." }));
+        }
 
-            Assert.Equal(Tuple.Create(typeof(AdditionalInformation), "Additional Information", "Two tasks have no finish date."), ShowAndClose(alert.PerformClick));
+        [Theory]
+        [InlineData("buttonOK", DialogResult.OK, "edited.dotx", "edited", false)]
+        [InlineData("buttonCancel", DialogResult.Cancel, "Report.dotx", "out", true)]
+        public void WordSettingsShowTheirPropertiesAndTakeEditsOnlyOnOk(string button, DialogResult result, string template, string folder, bool createTaskSheets)
+        {
+            WordDriverSettings settings = new WordDriverSettings { TemplateDocument = "Report.dotx", OutputDirectory = "out", CreateTaskSheets = true };
+            string shown = null;
+            DialogResult returned = DialogResult.None;
+
+            WhileShown(() => returned = settings.ShowDialog(), form =>
+            {
+                TextBox templateBox = (TextBox)form.Controls["textBoxDocumentTemplate"];
+                TextBox folderBox = (TextBox)form.Controls["textBoxOutputFolder"];
+                CheckBox taskSheets = (CheckBox)form.Controls["checkBoxCreateTaskSheets"];
+                shown = templateBox.Text + "|" + folderBox.Text + "|" + taskSheets.Checked;
+                templateBox.Text = "edited.dotx";
+                folderBox.Text = "edited";
+                taskSheets.Checked = false;
+                ((Button)form.Controls[button]).PerformClick();
+            });
+
+            Assert.Equal("Report.dotx|out|True", shown);
+            Assert.Equal(result, returned);
+            Assert.Equal(template, settings.TemplateDocument);
+            Assert.Equal(folder, settings.OutputDirectory);
+            Assert.Equal(createTaskSheets, settings.CreateTaskSheets);
         }
     }
 }
