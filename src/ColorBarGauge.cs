@@ -24,8 +24,6 @@ namespace Renderers
             this.crit = crit;
             this.score = score;
             Size = new Size(150, 20);
-            BackColor = Color.White;
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
         protected override void OnPaint(PaintEventArgs e)
