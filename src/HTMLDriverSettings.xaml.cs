@@ -29,8 +29,8 @@ namespace Renderers
 
         /// <summary>
         /// The getter creates the list on first use, so it never returns null, even after null is
-        /// assigned. Assigning a list stores that reference, so Add and Remove change the caller's
-        /// own list.
+        /// assigned. Assigning a list stores that reference, so OK writes the edits into the
+        /// caller's own list.
         /// </summary>
         public List<string> AdditionalFiles
         {
@@ -48,6 +48,9 @@ namespace Renderers
             }
         }
 
+        // The dialog edits this copy, so Cancel leaves AdditionalFiles as it was.
+        private List<string> editedFiles;
+
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (!String.IsNullOrEmpty(TemplateDocument))
@@ -56,7 +59,8 @@ namespace Renderers
             if (!String.IsNullOrEmpty(OutputDirectory))
                 textBoxOutputDirectory.Text = OutputDirectory;
 
-            listBoxFileList.ItemsSource = AdditionalFiles;
+            editedFiles = new List<string>(AdditionalFiles);
+            listBoxFileList.ItemsSource = editedFiles;
         }
 
         private void buttonAddFiles_Click(object sender, RoutedEventArgs e)
@@ -69,12 +73,12 @@ namespace Renderers
             if (fileDialog.ShowDialog() == true)
             {
                 // Duplicates are kept, so a file picked twice is listed twice.
-                AdditionalFiles.AddRange(fileDialog.FileNames.ToList());
+                editedFiles.AddRange(fileDialog.FileNames.ToList());
                 // List<T> raises no change notifications, and assigning the same reference does
                 // not refresh the ListBox. Clearing ItemsSource first makes it read the list
                 // again.
                 listBoxFileList.ItemsSource = null;
-                listBoxFileList.ItemsSource = AdditionalFiles;
+                listBoxFileList.ItemsSource = editedFiles;
             }
         }
 
@@ -84,9 +88,9 @@ namespace Renderers
 
             // Removes every entry equal to a selected path, so all duplicates of that path are
             // removed too.
-            AdditionalFiles.RemoveAll(p => itemsToRemove.Contains(p));
+            editedFiles.RemoveAll(p => itemsToRemove.Contains(p));
             listBoxFileList.ItemsSource = null;
-            listBoxFileList.ItemsSource = AdditionalFiles;
+            listBoxFileList.ItemsSource = editedFiles;
         }
 
         private void ListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -118,13 +122,15 @@ namespace Renderers
         }
 
         /// <summary>
-        /// Only the two text boxes are copied here. Additional files were already changed in place
-        /// by Add and Remove, so Cancel does not undo those edits.
+        /// The two text boxes are copied here, and the edited files replace the entries of
+        /// AdditionalFiles in place.
         /// </summary>
         private void buttonOK_Click(object sender, RoutedEventArgs e)
         {
             OutputDirectory = textBoxOutputDirectory.Text;
             TemplateDocument = textBoxHTMLTemplate.Text;
+            AdditionalFiles.Clear();
+            AdditionalFiles.AddRange(editedFiles);
 
             DialogResult = true;
         }

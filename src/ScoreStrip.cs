@@ -376,7 +376,9 @@ namespace Renderers
                 barGauge.Visible = true;
             }
 
-            if (!bVisTotal || !bVisScore)
+            // For Red grading the count is hidden when nothing matched, but only a count of -1
+            // means the first filter is missing.
+            if (score.Matched == -1 || !bVisScore)
             {
                
                 // Only percent-compliance shows text in place of a hidden gauge. For Red grading
@@ -451,7 +453,7 @@ namespace Renderers
             int viewY = topMargin;
 
             Graphics g = Graphics.FromImage(bm);
-            g.FillRectangle(new SolidBrush(Color.White), 0, 0, width, this.Height);
+            g.FillRectangle(Brushes.White, 0, 0, width, this.Height);
 
             Image imgScore = GetLEDImage();
             g.DrawImage(imgScore, viewX + (5), viewY);
@@ -465,6 +467,7 @@ namespace Renderers
    
 
             g.DrawLine(Pens.Gray, leftMargin, this.Height - 2, width, this.Height - 2);
+            g.Dispose();
 
             return bm;
 
@@ -507,6 +510,7 @@ namespace Renderers
         {
             HelpForm frm = new HelpForm();
             frm.Show(crit.Description, crit.Name);
+            frm.Dispose();
            
 
             Button btn = (Button)sender;
@@ -524,6 +528,7 @@ namespace Renderers
             // button only exists when the string was non-empty.
             frm.AdditionalInfo = btn.Tag.ToString();
             frm.ShowDialog();
+            frm.Dispose();
             if (focusControl != null)
             {
                 focusControl.Focus();

@@ -61,8 +61,8 @@ namespace Renderers
 
         /// <summary>
         /// Brings each tab forward in turn and sends a synthetic left click at its panel's
-        /// Location. Every tab's content must be a ScorecardUserControl, or the cast gives null and
-        /// the access throws.
+        /// top-left corner on the screen. Every tab's content must be a ScorecardUserControl, or
+        /// the cast gives null and the access throws.
         /// </summary>
         public void DisplayScores()
         {
@@ -70,11 +70,16 @@ namespace Renderers
             {
                 scoreCardWindow.Activate(true);
                 ScorecardUserControl scorecardControl = scoreCardWindow.Content as ScorecardUserControl;
-                Win32Helper.mouse_event(6, // left button down and up
-                               (long)scorecardControl.ScorecardPanel.Location.X,
-                               (long)scorecardControl.ScorecardPanel.Location.Y, 0, 0);
+                // The panel's screen position, scaled to the 0..65535 range of absolute moves.
+                System.Drawing.Point location = scorecardControl.ScorecardPanel.PointToScreen(System.Drawing.Point.Empty);
+                Win32Helper.mouse_event(0x8007, // absolute move, then left button down and up
+                               (long)location.X * 65536 / System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width,
+                               (long)location.Y * 65536 / System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, 0, 0);
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         #region IOutputHost
         public bool CanPrint
@@ -116,9 +121,12 @@ namespace Renderers
             if (renderedImage != null)
             {
                 // The WPF encoders below need a BitmapSource, so the GDI+ bitmap is converted
-                // through an HBITMAP.
-                BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(renderedImage.GetHbitmap(), IntPtr.Zero, 
+                // through an HBITMAP, which is freed once the source holds a copy.
+                IntPtr hBitmap = renderedImage.GetHbitmap();
+                BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, 
                                         System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                DeleteObject(hBitmap);
+                renderedImage.Dispose();
 
                 var fileDlg = new Microsoft.Win32.SaveFileDialog();
                 fileDlg.AddExtension = true;
@@ -198,6 +206,7 @@ namespace Renderers
                 // The WinForms clipboard takes the GDI+ bitmap directly, so no WPF conversion is
                 // needed here.
                 System.Windows.Forms.Clipboard.SetImage(renderedImage);
+                renderedImage.Dispose();
             }
             else
             {
@@ -244,6 +253,7 @@ namespace Renderers
                 // must exist. For example, 5 strips of 120 px give 40 + 600 = 640 px.
                 Bitmap image1 = scorecardControl.ScorecardPanel.ScoreStrips[0].RenderAsBitmap(column1Width, 0, 0);
                 final_height = image1.Height  * scorecardControl.ScorecardPanel.ScoreStrips.Count;
+                image1.Dispose();
                 final_height += headingBmp.Height;
 
                 Bitmap finalImageBmp = new Bitmap(column1Width, final_height);
@@ -255,7 +265,10 @@ namespace Renderers
                     Bitmap tmpBmp = scoreStrip.RenderAsBitmap(column1Width, 0, 0);
                     gImg.DrawImage(tmpBmp, 0, y, column1Width, tmpBmp.Height);
                     y += tmpBmp.Height;
+                    tmpBmp.Dispose();
                 }
+                gImg.Dispose();
+                headingBmp.Dispose();
 
                 return finalImageBmp;
             }
@@ -294,6 +307,11 @@ namespace Renderers
             curY += (height + 2);
 
             gr.DrawString(title, heavyFont, blackBrush, 5, curY);
+            heavyFont.Dispose();
+            gr.Dispose();
+            whiteBrush.Dispose();
+            blackBrush.Dispose();
+            stringFormat.Dispose();
 
             return bmp;
         }

@@ -102,6 +102,16 @@ namespace Renderers.Tests
         }
 
         [Fact]
+        public void RedGradingWithNoMatchesKeepsItsGauge()
+        {
+            Criteria crit = new Criteria { Name = "c", Grading = GradingType.Red, ScoreType = ScoreType.PercentCompliance };
+            ScoreStrip strip = Strip(crit, new Score { Matched = 0, Total = 4 });
+
+            Assert.Single(strip.Controls.OfType<Label>(), label => !(label is LinkLabel));
+            Assert.True(Find<ColorBarGauge>(strip).Visible);
+        }
+
+        [Fact]
         public void RenderAsBitmapHasTheAskedWidthAndTheLed()
         {
             Criteria crit = new Criteria { Name = "c", Grading = GradingType.Red, ScoreType = ScoreType.SuccessCount };
