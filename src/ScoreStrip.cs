@@ -118,7 +118,7 @@ namespace Renderers
         /// </summary>
         internal static int GetLEDType(Criteria crit, double value, bool prerequisitesSatisfied)
         {
-            int ledType = 0;
+            int ledType = LED_GREEN;
 
             if(!prerequisitesSatisfied)
             {
@@ -219,7 +219,7 @@ namespace Renderers
 
 
 
-            Font NormalFont = new Font("Tahoma", 9);
+            Font normalFont = new Font("Tahoma", 9);
 
 
             bool bVisTotal,
@@ -265,9 +265,9 @@ namespace Renderers
             // The link area covers the number plus " task" and any "s", and skips the surrounding
             // brackets. For example, for "(12 tasks)" it is 2+5+1 = 8 characters starting at index
             // 1.
-            int stextlen = score.Matched.ToString().Length+5+plural.Length;
-            linkTotal.LinkArea = new LinkArea(1, stextlen);
-            linkTotal.Font = NormalFont;
+            int linkLength = score.Matched.ToString().Length+5+plural.Length;
+            linkTotal.LinkArea = new LinkArea(1, linkLength);
+            linkTotal.Font = normalFont;
             linkTotal.LinkClicked += new LinkLabelLinkClickedEventHandler(linkClicked);  
             linkTotal.Visible = score.PrerequisitesSatisfied;
             // focusControl is always null at this point, so the count link is the control that
@@ -286,9 +286,9 @@ namespace Renderers
             }
 
             Label lblCritName = new Label();
-            lblCritName.Location = new Point(led.Right+margin,4);
+            lblCritName.Location = new Point(led.Right+margin,led_y);
             lblCritName.Text = crit.Name;            
-            lblCritName.Font = NormalFont;
+            lblCritName.Font = normalFont;
             lblCritName.AutoEllipsis = true;
 
             Controls.Add(lblCritName);
@@ -371,7 +371,7 @@ namespace Renderers
 
             // A success count is shown on the gauge even when the total is missing or zero, as
             // long as a count exists.
-            if (!barGauge.Visible && crit.ScoreType == ScoreType.SuccessCount && score. Matched!=-1)
+            if (!barGauge.Visible && crit.ScoreType == ScoreType.SuccessCount && score.Matched!=-1)
             {
                 barGauge.Visible = true;
             }
@@ -414,7 +414,7 @@ namespace Renderers
                 }
             }
 
-            if (crit.ScoreType == ScoreType.SuccessCount && score. Matched == -1)
+            if (crit.ScoreType == ScoreType.SuccessCount && score.Matched == -1)
             {
                 Label lblMissingValues = new Label();
                 lblMissingValues.Location = barGauge.Location;
@@ -456,7 +456,7 @@ namespace Renderers
             g.FillRectangle(Brushes.White, 0, 0, width, this.Height);
 
             Image imgScore = GetLEDImage();
-            g.DrawImage(imgScore, viewX + (5), viewY);
+            g.DrawImage(imgScore, viewX + 5, viewY);
 
             viewX += 30;
             AppendToLine(g, crit.Name, ref viewX,viewY);
@@ -511,9 +511,7 @@ namespace Renderers
             HelpForm frm = new HelpForm();
             frm.Show(crit.Description, crit.Name);
             frm.Dispose();
-           
 
-            Button btn = (Button)sender;
             if (focusControl != null)
             {
                 focusControl.Focus();
