@@ -193,9 +193,9 @@ namespace Renderers
         private static void CustomFlagTextChanged(DependencyObject source, DependencyPropertyChangedEventArgs e)
         {
             TaskMappingDefinition control = source as TaskMappingDefinition;
-            control.UpdateCustomFlagTextChanged(e.NewValue.ToString());
+            control.UpdateCustomFlagText(e.NewValue.ToString());
         }
-        private void UpdateCustomFlagTextChanged(string newText)
+        private void UpdateCustomFlagText(string newText)
         {
             radioButtonCustomFlag.Content = newText;
         }
@@ -204,9 +204,9 @@ namespace Renderers
         private static void CustomTextFieldTextChanged(DependencyObject source, DependencyPropertyChangedEventArgs e)
         {
             TaskMappingDefinition control = source as TaskMappingDefinition;
-            control.UpdateCustomTextFieldTextChanged(e.NewValue.ToString());
+            control.UpdateCustomTextFieldText(e.NewValue.ToString());
         }
-        private void UpdateCustomTextFieldTextChanged(string newText)
+        private void UpdateCustomTextFieldText(string newText)
         {
             radioButtonCustomText.Content = newText;
         }
@@ -215,10 +215,10 @@ namespace Renderers
         private static void CustomFilterTextChanged(DependencyObject source, DependencyPropertyChangedEventArgs e)
         {
             TaskMappingDefinition control = source as TaskMappingDefinition;
-            control.UpdateCustomFilterTextChanged(e.NewValue.ToString());
+            control.UpdateCustomFilterText(e.NewValue.ToString());
         }
 
-        private void UpdateCustomFilterTextChanged(string newText)
+        private void UpdateCustomFilterText(string newText)
         {
             radioButtonCustomFilter.Content = newText;
         }
