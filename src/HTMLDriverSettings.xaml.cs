@@ -73,7 +73,7 @@ namespace Renderers
             if (fileDialog.ShowDialog() == true)
             {
                 // Duplicates are kept, so a file picked twice is listed twice.
-                editedFiles.AddRange(fileDialog.FileNames.ToList());
+                editedFiles.AddRange(fileDialog.FileNames);
                 // List<T> raises no change notifications, and assigning the same reference does
                 // not refresh the ListBox. Clearing ItemsSource first makes it read the list
                 // again.

@@ -292,9 +292,9 @@ namespace Renderers
             SolidBrush blackBrush = new SolidBrush(System.Drawing.Color.Black);
 
             // Measured once: its height sets the line spacing.
-            SizeF dummySize = gr.MeasureString(DateTime.Now.ToString("g"), heavyFont);
+            SizeF dateSize = gr.MeasureString(DateTime.Now.ToString("g"), heavyFont);
 
-            float height = dummySize.Height;
+            float height = dateSize.Height;
             float curY = 5;
 
             StringFormat stringFormat = new StringFormat();
